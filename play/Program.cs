@@ -11,7 +11,7 @@ Console.OutputEncoding = Encoding.UTF8;
 Levels.Register();
 Engine.Load(args.Length > 0 ? args[0] : "Start");
 float mouseX = 0, mouseY = 0;
-string shown = null, line;
+string shown = "", line;
 while (!Engine.quit && (line = Console.ReadLine()) != null)
 {
     string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);

@@ -63,6 +63,7 @@ public abstract class GameTest : IDisposable
     {
         Mouse(x, y);
         Run(1, "mouse 0");
+        Run(1);
     }
 
     /// <summary>The mouse over a point of the world, as the main camera shows it.</summary>
