@@ -15,13 +15,13 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
     readonly string home = Directory.GetCurrentDirectory();
+    readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     readonly TextWriter console = Console.Out;
     protected readonly StringWriter output = new StringWriter();
     float mouseX, mouseY;
 
     protected GameTest()
     {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(dir);
         Directory.SetCurrentDirectory(dir);
         Console.SetOut(output);
@@ -33,6 +33,7 @@ public abstract class GameTest : IDisposable
     {
         Console.SetOut(console);
         Directory.SetCurrentDirectory(home);
+        Directory.Delete(dir, true);
     }
 
     protected void Run(int frames, params string[] keys)
