@@ -38,6 +38,9 @@ namespace UnityEngine
             Input.Feed(0, 0);
         }
 
+        /// <summary>The components of that type on the live objects.</summary>
+        internal static IEnumerable<T> All<T>() => objects.SelectMany(o => o.components).OfType<T>();
+
         /// <summary>Takes an object out of the scene to be copied by Instantiate.</summary>
         public static GameObject Prefab(GameObject obj)
         {
@@ -56,7 +59,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frameCount++;
-            List<MonoBehaviour> scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            List<MonoBehaviour> scripts = All<MonoBehaviour>().ToList();
             foreach (MonoBehaviour s in scripts.Where(s => !s.started))
             {
                 s.started = true;

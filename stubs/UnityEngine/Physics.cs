@@ -58,12 +58,12 @@ namespace UnityEngine
     {
         internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        internal static IEnumerable<Collider> Colliders() => Engine.objects.SelectMany(o => o.components).OfType<Collider>();
+        internal static IEnumerable<Collider> Colliders() => Engine.All<Collider>();
 
         /// <summary>Bodies fall and move; colliders that begin to overlap, one a trigger, get OnTriggerEnter.</summary>
         internal static void Step()
         {
-            foreach (Rigidbody b in Engine.objects.SelectMany(o => o.components).OfType<Rigidbody>().Where(b => !b.isKinematic).ToList())
+            foreach (Rigidbody b in Engine.All<Rigidbody>().Where(b => !b.isKinematic).ToList())
             {
                 if (b.useGravity)
                     b.velocity.y -= 9.81f * Time.deltaTime;
