@@ -49,7 +49,7 @@ namespace UnityEngine
             if (isGrounded)
                 p.y = radius;
             transform.position = p;
-            foreach (Collider c in Physics.Colliders().Where(c => !c.isTrigger && c.gameObject != gameObject && Touches(c)).ToList())
+            foreach (Collider c in Engine.All<Collider>().Where(c => !c.isTrigger && c.gameObject != gameObject && Touches(c)).ToList())
                 Engine.Send(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = c, moveDirection = d.normalized });
         }
     }
@@ -57,8 +57,6 @@ namespace UnityEngine
     public static class Physics
     {
         internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-
-        internal static IEnumerable<Collider> Colliders() => Engine.All<Collider>();
 
         /// <summary>Bodies fall and move; colliders that begin to overlap, one a trigger, get OnTriggerEnter.</summary>
         internal static void Step()
@@ -76,7 +74,7 @@ namespace UnityEngine
                 }
                 b.transform.position = p;
             }
-            List<Collider> all = Colliders().ToList();
+            List<Collider> all = Engine.All<Collider>().ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
@@ -102,7 +100,7 @@ namespace UnityEngine
             hit = default(RaycastHit);
             Vector3 d = direction.normalized;
             float best = maxDistance;
-            foreach (Collider c in Colliders())
+            foreach (Collider c in Engine.All<Collider>())
             {
                 Vector3 to = c.transform.position - origin;
                 float along = Vector3.Dot(to, d), off = Vector3.Dot(to, to) - along * along;
