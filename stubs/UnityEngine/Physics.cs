@@ -110,7 +110,7 @@ namespace UnityEngine
                 if (t >= 0 && t <= best)
                 {
                     best = t;
-                    hit = new RaycastHit { transform = c.transform, distance = t };
+                    hit = new RaycastHit { transform = c.transform };
                 }
             }
             return hit.transform != null;
