@@ -19,12 +19,24 @@ public class Test : MonoBehaviour
         float num2 = 0f;
         string text2 = null;
         // The file must hold a string, an Int32, a Single and a string in that order; a shorter
-        // file makes a read throw EndOfStreamException, which is not caught here.
+        // file (or a new, empty one) makes a read throw EndOfStreamException, which is logged,
+        // and the values not read keep their defaults. The file is closed either way.
         fileStream.Seek(0L, SeekOrigin.Begin);
-        text = binaryReader.ReadString();
-        num = binaryReader.ReadInt32();
-        num2 = binaryReader.ReadSingle();
-        text2 = binaryReader.ReadString();
+        try
+        {
+            text = binaryReader.ReadString();
+            num = binaryReader.ReadInt32();
+            num2 = binaryReader.ReadSingle();
+            text2 = binaryReader.ReadString();
+        }
+        catch (EndOfStreamException e)
+        {
+            Debug.Log("test-js.dat: " + e.Message);
+        }
+        finally
+        {
+            fileStream.Close();
+        }
         Debug.Log("Character: " + text);
         Debug.Log("Integer: " + num);
         Debug.Log("Single: " + num2);

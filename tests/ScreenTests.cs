@@ -80,12 +80,12 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void ShortTestFileIsPrintedAsAnExceptionAndTheProgramGoesOn()
+    public void MissingTestFileIsCreatedAndTheShortReadIsLogged()
     {
-        File.WriteAllBytes("test-js.dat", new byte[] { 3, 65, 66 });
         Engine.Load("Test");
         Run(2);
-        Assert.Equal("EndOfStreamException: Unable to read beyond the end of the stream.\n", output.ToString().Replace("\r", ""));
+        Assert.Equal("log: test-js.dat: Unable to read beyond the end of the stream.\nlog: Character: \nlog: Integer: 0\nlog: Single: 0\nlog: String: \n", output.ToString().Replace("\r", ""));
+        Assert.Equal(0, new FileInfo("test-js.dat").Length);
         Assert.Equal(2, Engine.frameCount);
     }
 }
