@@ -442,7 +442,7 @@ public class NewAmufa : MonoBehaviour
                     tmtDropGem[n] = 2;
                 if (num3 >= 60 && num3 < 99)
                     tmtDropGem[n] = 3;
-                if (num3 >= 95)
+                if (num3 >= 99)
                     tmtDropGem[n] = 4;
             }
         }
