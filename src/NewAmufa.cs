@@ -156,7 +156,6 @@ public class NewAmufa : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool flag = true;
         // A new track is chosen only after the current one ends, so the music changes with
         // gameTime at track boundaries, not at the thresholds themselves.
         if (!audio.isPlaying && IsExist)
@@ -177,7 +176,7 @@ public class NewAmufa : MonoBehaviour
             // over so that jumps and falls persist between frames.
             float y = velocity.y;
             velocity = transform.TransformDirection(v * Vector3.forward);
-            velocity *= (walkSpeed);
+            velocity *= walkSpeed;
             velocity.y = y;
             if (controller.isGrounded)
             {
@@ -186,21 +185,21 @@ public class NewAmufa : MonoBehaviour
                 if (Input.GetButtonDown("Jump"))
                     velocity.y = jumpspeed;
             }
-            velocity.y = velocity.y - gravity * (Time.deltaTime);
-            controller.Move((Vector3)(velocity * (Time.deltaTime)));
+            velocity.y = velocity.y - gravity * Time.deltaTime;
+            controller.Move(velocity * Time.deltaTime);
             // Boxes can't be created while one is held. When the limit is reached, the oldest box
             // is removed and the new one takes the last index. With a limit of 0 nothing is
             // created.
-            if (Input.GetButtonDown("CreateBox") && (!isHold))
-                if (currExistBoxNum < (canExistBoxNum))
+            if (Input.GetButtonDown("CreateBox") && !isHold)
+                if (currExistBoxNum < canExistBoxNum)
                 {
                     boxCreate(currExistBoxNum);
                     currExistBoxNum++;
                 }
-                else if ((int)(canExistBoxNum) != 0)
+                else if (canExistBoxNum != 0)
                 {
                     boxDestroy();
-                    boxCreate(((int)(canExistBoxNum) - 1));
+                    boxCreate(canExistBoxNum - 1);
                 }
             if (isHold)
                 holdingObject();
@@ -209,9 +208,9 @@ public class NewAmufa : MonoBehaviour
                 RaycastHit raycastHit = default(RaycastHit);
                 // Only objects tagged "Objects" within 10 units straight ahead can be grabbed.
                 // They are parented to the player so that they follow its movement.
-                bool c = Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out raycastHit, 10)
+                bool canGrab = Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out raycastHit, 10)
                     && raycastHit.transform.gameObject.tag == "Objects";
-                if (c)
+                if (canGrab)
                 {
                     raycastHit.transform.gameObject.transform.parent = transform;
                     addHoldingObj(raycastHit.transform.gameObject);
@@ -231,19 +230,16 @@ public class NewAmufa : MonoBehaviour
         {
             // The UFO drifts 0.02 along -z per frame. Starting at z 100, it is removed after about
             // 5000 frames.
-            Vector3 vector3 = ufoObj.transform.position;
-            float z = vector3.z;
-            float hoge_z = z - 0.02f;
-            vector3.z = hoge_z;
-            Vector3 hoge_ufoObj = vector3;
-            ufoObj.transform.position = hoge_ufoObj;
+            Vector3 ufoPosition = ufoObj.transform.position;
+            ufoPosition.z = ufoPosition.z - 0.02f;
+            ufoObj.transform.position = ufoPosition;
             if (ufoObj.transform.position.z < 0)
             {
                 Destroy(ufoObj);
                 IsUfo = false;
             }
         }
-        else if (IsUfoTrigger == true)
+        else if (IsUfoTrigger)
         {
             ufoObj = (GameObject)Instantiate(ufoPrefab, new Vector3(UnityEngine.Random.Range(5, 95), 30, 100), Quaternion.Euler(-90, 0, 0));
             IsUfo = true;
@@ -259,7 +255,7 @@ public class NewAmufa : MonoBehaviour
         // slot is filled only when the interval counter is zero. Refilling resets the counter, so
         // at most one tomato spawns per frame and spawns are at least tmtInterval frames apart.
         for (int i = 0; i < tomatoNum; i++)
-            if (tmtIsExist[i] == flag)
+            if (tmtIsExist[i])
                 tmtCheck(i);
             else if (tmtIntervalCount == 0)
             {
@@ -270,7 +266,7 @@ public class NewAmufa : MonoBehaviour
         if (tmtIntervalCount > 0)
             tmtIntervalCount--;
         tmtMeterUpdate();
-        if (!(IsExist))
+        if (!IsExist)
             dieCount++;
         if (dieCount > 200)
         {
@@ -304,27 +300,24 @@ public class NewAmufa : MonoBehaviour
                 return;
             if (hit.moveDirection.y < -0.3f)
                 return;
-            Vector3 hoge0 = hit.moveDirection;
-            float x = hoge0.x;
-            float hoge2 = hoge0.z;
-            Vector3 vector3 = new Vector3(x, 0, hoge2);
-            float d = 3f;
-            attachedRigidbody.velocity = (Vector3)(vector3 * d);
+            Vector3 pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
+            float pushPower = 3f;
+            attachedRigidbody.velocity = pushDir * pushPower;
         }
         if (hit.gameObject.tag == "Gem")
         {
             int gemNum = ((Gem)hit.gameObject.GetComponent(typeof(Gem))).getGemNum();
-            int num = ((GUIScript)GetComponent(typeof(GUIScript))).gemGetting(gemNum,
+            int count = ((GUIScript)GetComponent(typeof(GUIScript))).gemGetting(gemNum,
                 Camera.main.WorldToScreenPoint(hit.transform.position));
             // Only gems in state 1 are counted. The state is set to 0 before Destroy because the
             // object survives until the end of the frame, so a repeated hit meanwhile adds
             // nothing.
             if (((Gem)hit.gameObject.GetComponent(typeof(Gem))).getState() == 1)
             {
-                gemHoldNum[gemNum] = gemHoldNum[gemNum] + num;
+                gemHoldNum[gemNum] = gemHoldNum[gemNum] + count;
                 // gemHoldNum can be spent through reduceGemHoldNum. gemTotalNum only grows and
                 // feeds the final score.
-                gemTotalNum[gemNum] = gemTotalNum[gemNum] + num;
+                gemTotalNum[gemNum] = gemTotalNum[gemNum] + count;
             }
             ((Gem)hit.gameObject.GetComponent(typeof(Gem))).setState(0);
             Destroy(hit.gameObject);
@@ -351,18 +344,16 @@ public class NewAmufa : MonoBehaviour
         // Blending 20% toward zero each frame damps the held object's motion.
         holdingObj.rigidbody.velocity = Vector3.Lerp(holdingObj.rigidbody.velocity, Vector3.zero, 0.2f);
         if (Input.GetButton("BoxRaise"))
-            if (((int)(Mathf.Abs((transform.position.y - holdingObj.transform.position.y)))) < (psiPower))
+            if ((int)Mathf.Abs(transform.position.y - holdingObj.transform.position.y) < psiPower)
             {
-                float y = holdingObj.rigidbody.velocity.y + 0.5f;
-                Vector3 vector3 = holdingObj.rigidbody.velocity;
-                vector3.y = y;
-                Vector3 hoge = vector3;
-                holdingObj.rigidbody.velocity = hoge;
+                Vector3 holdingVelocity = holdingObj.rigidbody.velocity;
+                holdingVelocity.y = holdingVelocity.y + 0.5f;
+                holdingObj.rigidbody.velocity = holdingVelocity;
             }
         // The object is released when the button is pressed again or when it drifts more than
         // psiPower + 3 away. Release undoes everything addHoldingObj set.
-        if ((Input.GetButtonDown("HoldBox") ||
-            !(Vector3.Distance(transform.position, holdingObj.transform.position) <= (psiPower) + 3)))
+        if (Input.GetButtonDown("HoldBox") ||
+            !(Vector3.Distance(transform.position, holdingObj.transform.position) <= psiPower + 3))
         {
             holdingObj.transform.parent = null;
             holdingObj.rigidbody.useGravity = true;
@@ -383,66 +374,62 @@ public class NewAmufa : MonoBehaviour
     {
         tomato[n] = (GameObject)Instantiate(tmtPrefab);
         ((Tomato)tomato[n].GetComponent(typeof(Tomato))).rndTmtSet(transform.position, tmtSpawnRange);
-        int num = 0;
+        int dropDivisor = 0;
         // The base divisor and its per-level step grow with the mode, so a harder mode drops gems
         // more rarely.
-        int num2 = tmtMeter[0];
-        if (num2 == 0)
-            num = 22 - ((((Skill)GetComponent(typeof(Skill))).getSkillGemALv()) * 5);
-        else
-            if (num2 == 1)
-            num = 30 - ((((Skill)GetComponent(typeof(Skill))).getSkillGemALv()) * 7);
-        else
-                if (num2 == 2)
-            num = 66 - ((((Skill)GetComponent(typeof(Skill))).getSkillGemALv()) * 16);
-        else
-                    if (num2 == 3)
-            num = 128 - ((((Skill)GetComponent(typeof(Skill))).getSkillGemALv()) * 32);
-        // The drop chance is 5/num, e.g. mode 0 with skill level 0 gives 5/22. A higher skill
-        // level lowers num, and at num 5 or less every tomato drops a gem. If the mode is not 0–3,
-        // num stays 0, so the check passes but tmtDropGem is left unchanged.
-        if (UnityEngine.Random.Range(0, num) < 5)
+        int mode = tmtMeter[0];
+        if (mode == 0)
+            dropDivisor = 22 - ((Skill)GetComponent(typeof(Skill))).getSkillGemALv() * 5;
+        else if (mode == 1)
+            dropDivisor = 30 - ((Skill)GetComponent(typeof(Skill))).getSkillGemALv() * 7;
+        else if (mode == 2)
+            dropDivisor = 66 - ((Skill)GetComponent(typeof(Skill))).getSkillGemALv() * 16;
+        else if (mode == 3)
+            dropDivisor = 128 - ((Skill)GetComponent(typeof(Skill))).getSkillGemALv() * 32;
+        // The drop chance is 5/dropDivisor, e.g. mode 0 with skill level 0 gives 5/22. A higher
+        // skill level lowers dropDivisor, and at 5 or less every tomato drops a gem. If the mode
+        // is not 0–3, dropDivisor stays 0, so the check passes but tmtDropGem is left unchanged.
+        if (UnityEngine.Random.Range(0, dropDivisor) < 5)
         {
-            int num3 = UnityEngine.Random.Range(0, 100);
-            int num4 = tmtMeter[0];
-            if (num4 == 0)
+            int roll = UnityEngine.Random.Range(0, 100);
+            if (mode == 0)
             {
-                if (num3 < 80)
+                if (roll < 80)
                     tmtDropGem[n] = 1;
-                if (num3 >= 80 && num3 < 99)
+                if (roll >= 80 && roll < 99)
                     tmtDropGem[n] = 2;
-                if (num3 >= 99)
+                if (roll >= 99)
                     tmtDropGem[n] = 3;
             }
-            else if (num4 == 1)
+            else if (mode == 1)
             {
-                if (num3 < 60)
+                if (roll < 60)
                     tmtDropGem[n] = 1;
-                if (num3 >= 60 && num3 < 90)
+                if (roll >= 60 && roll < 90)
                     tmtDropGem[n] = 2;
-                if (num3 >= 90)
+                if (roll >= 90)
                     tmtDropGem[n] = 3;
             }
-            else if (num4 == 2)
+            else if (mode == 2)
             {
-                if (num3 < 35)
+                if (roll < 35)
                     tmtDropGem[n] = 1;
-                if (num3 >= 35 && num3 < 75)
+                if (roll >= 35 && roll < 75)
                     tmtDropGem[n] = 2;
-                if (num3 >= 75 && num3 < 99)
+                if (roll >= 75 && roll < 99)
                     tmtDropGem[n] = 3;
-                if (num3 >= 99)
+                if (roll >= 99)
                     tmtDropGem[n] = 4;
             }
-            else if (num4 == 3)
+            else if (mode == 3)
             {
-                if (num3 < 30)
+                if (roll < 30)
                     tmtDropGem[n] = 1;
-                if (num3 >= 30 && num3 < 60)
+                if (roll >= 30 && roll < 60)
                     tmtDropGem[n] = 2;
-                if (num3 >= 60 && num3 < 99)
+                if (roll >= 60 && roll < 99)
                     tmtDropGem[n] = 3;
-                if (num3 >= 99)
+                if (roll >= 99)
                     tmtDropGem[n] = 4;
             }
         }
@@ -479,8 +466,7 @@ public class NewAmufa : MonoBehaviour
         if (tmtMeterTime >= 1600)
         {
             tmtMeterTime = 0;
-            int i;
-            for (i = 0; i < tmtMeterNum; i++)
+            for (int i = 0; i < tmtMeterNum; i++)
                 tmtMeter[i] = tmtMeter[i + 1];
             tmtMode(tmtMeter[0]);
             int num = UnityEngine.Random.Range(0, 100);
