@@ -135,42 +135,41 @@ public class GUIScript : MonoBehaviour
 	/// </summary>
 	public virtual bool IsMouseUse()
 	{
-		return ((this.IsOpenMenu || this.IsCloseMenu) ? true : false);
+		return this.IsOpenMenu || this.IsCloseMenu;
 	}
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		UnityEngine.Color color;
 		UnityEngine.GUI.skin = this.subSkin;
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float)3, (float)3, (float)(UnityEngine.Screen.width / 7), (float)(UnityEngine.Screen.height / 12)), new UnityEngine.GUIContent(string.Empty, "case0"));
+		UnityEngine.GUI.Box(new UnityEngine.Rect(3, 3, UnityEngine.Screen.width / 7, UnityEngine.Screen.height / 12), new UnityEngine.GUIContent(string.Empty, "case0"));
 		UnityEngine.GUI.skin = this.menuSkin;
 		// Font size scales with screen width: 1/40 of it, e.g. 24 px at 960 wide.
 		this.font.fontSize = UnityEngine.Screen.width / 5 / 8;
 		this.font.alignment = UnityEngine.TextAnchor.MiddleCenter;
 		// Integer division, so the shown number steps up once every 1600 units of getGameTime.
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)3, (float)3, (float)(UnityEngine.Screen.width / 7), (float)(UnityEngine.Screen.height / 12)), "フェーズ:" + ((NewAmufa)this.GetComponent(typeof(NewAmufa))).getGameTime() / 1600, this.font);
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 4 - 3), (float)(UnityEngine.Screen.height / 15 - 3), (float)(UnityEngine.Screen.width / 2 + 6), (float)26), new UnityEngine.GUIContent(string.Empty, "case1"));
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 4), (float)(UnityEngine.Screen.height / 15), (float)(UnityEngine.Screen.width / 2), (float)20));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(3, 3, UnityEngine.Screen.width / 7, UnityEngine.Screen.height / 12), "フェーズ:" + ((NewAmufa)this.GetComponent(typeof(NewAmufa))).getGameTime() / 1600, this.font);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 4 - 3, UnityEngine.Screen.height / 15 - 3, UnityEngine.Screen.width / 2 + 6, 26), new UnityEngine.GUIContent(string.Empty, "case1"));
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 15, UnityEngine.Screen.width / 2, 20));
 		{
 			for (int i = 0; i < 5; i++) {
 				// Each of the 5 meter cells is a quarter of the group wide and shifted left by
 				// getTmtMeterTime cell widths, so the bar scrolls; the group clips anything
 				// outside its half-screen width. getTmtMeter(i) must return 0 to 3 to index
 				// barColor.
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 / 4 * (i - ((NewAmufa)this.GetComponent(typeof(NewAmufa))).getTmtMeterTime())), (float)0, (float)(UnityEngine.Screen.width / 2 / 4), (float)20), this.barColor[((NewAmufa)this.GetComponent(typeof(NewAmufa))).getTmtMeter(i)], UnityEngine.ScaleMode.ScaleAndCrop, true, 10F);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 / 4 * (i - ((NewAmufa)this.GetComponent(typeof(NewAmufa))).getTmtMeterTime()), 0, UnityEngine.Screen.width / 2 / 4, 20), this.barColor[((NewAmufa)this.GetComponent(typeof(NewAmufa))).getTmtMeter(i)], UnityEngine.ScaleMode.ScaleAndCrop, true, 10F);
 			}
 			// The frame texture is drawn after the cells so it sits on top of them.
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)(UnityEngine.Screen.width / 2), (float)20), this.tmtBarS, UnityEngine.ScaleMode.StretchToFill, true, 10F);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width / 2, 20), this.tmtBarS, UnityEngine.ScaleMode.StretchToFill, true, 10F);
 		}
 		UnityEngine.GUI.EndGroup();
 		this.font.fontSize = 18;
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect((float)(UnityEngine.Screen.width - 300), (float)(UnityEngine.Screen.height - 30), (float)300, (float)22), new UnityEngine.GUIContent(string.Empty, "case2"));
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width - 300, UnityEngine.Screen.height - 30, 300, 22), new UnityEngine.GUIContent(string.Empty, "case2"));
 		{
 			for (int i = 0; i < 4; i++) {
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(i * 70), (float)0, (float)22, (float)22), this.gemIcon[i]);
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)(i * 70 + 23), (float)0, (float)40, (float)22), string.Empty);
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(i * 70 + 23), (float)0, (float)40, (float)22), string.Empty + ((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getGemHoldNum(i), this.font);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(i * 70, 0, 22, 22), this.gemIcon[i]);
+				UnityEngine.GUI.Box(new UnityEngine.Rect(i * 70 + 23, 0, 40, 22), string.Empty);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(i * 70 + 23, 0, 40, 22), string.Empty + ((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getGemHoldNum(i), this.font);
 			}
 		}
 		UnityEngine.GUI.EndGroup();
@@ -178,18 +177,18 @@ public class GUIScript : MonoBehaviour
 			if (this.gemGettingTime[i] > 0) {
 				// Pop-up gems are centred on their point: a square of height/8 offset by half its
 				// size.
-				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.gemGettingX[i] - UnityEngine.Screen.height / 16, this.gemGettingY[i] - UnityEngine.Screen.height / 16, (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.height / 8)), this.gemIcon[this.gemGettingVari[i]]);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.gemGettingX[i] - UnityEngine.Screen.height / 16, this.gemGettingY[i] - UnityEngine.Screen.height / 16, UnityEngine.Screen.height / 8, UnityEngine.Screen.height / 8), this.gemIcon[this.gemGettingVari[i]]);
 				if (this.gemGettingDouble[i]) {
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.gemGettingX[i] - UnityEngine.Screen.height / 16, this.gemGettingY[i] - UnityEngine.Screen.height / 16, (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.height / 8)), this.gemDouble);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.gemGettingX[i] - UnityEngine.Screen.height / 16, this.gemGettingY[i] - UnityEngine.Screen.height / 16, UnityEngine.Screen.height / 8, UnityEngine.Screen.height / 8), this.gemDouble);
 				}
 			}
 		}
 		if (((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getHutHP() > 0) {
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 40), (float)(UnityEngine.Screen.height / 9), (float)(UnityEngine.Screen.width / 10), (float)10), new UnityEngine.GUIContent(string.Empty, "case3"));
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 40, UnityEngine.Screen.height / 9, UnityEngine.Screen.width / 10, 10), new UnityEngine.GUIContent(string.Empty, "case3"));
 			// HP is cast to float before dividing so the bar width is a fraction of the box rather
 			// than an integer quotient. Example: 30 of 60 HP on a 1000-wide screen gives
 			// 0.5*(100-4) = 48 px.
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 40 + 2), (float)(UnityEngine.Screen.height / 9 + 2), (float)((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getHutHP() / ((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getHutMaxHP() * (UnityEngine.Screen.width / 10 - 4), (float)6), this.redBar);
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 40 + 2, UnityEngine.Screen.height / 9 + 2, (float)((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getHutHP() / ((NewAmufa)this.player.GetComponent(typeof(NewAmufa))).getHutMaxHP() * (UnityEngine.Screen.width / 10 - 4), 6), this.redBar);
 		}
 		if (UnityEngine.GUI.tooltip == "case0") {
 			UnityEngine.GUI.Box(this.MouseTipsRect(130, 25), "経過した時間の目安");
@@ -222,17 +221,17 @@ public class GUIScript : MonoBehaviour
 			}
 		}
 		if (this.IsOpenMenu) {
-			UnityEngine.GUI.Box(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 6 - 3), (float)(UnityEngine.Screen.height / 6 - 3), (float)(UnityEngine.Screen.width / 6 * 4 + 6), (float)(UnityEngine.Screen.height / 6 * 4 + 6)), string.Empty);
+			UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 6 - 3, UnityEngine.Screen.height / 6 - 3, UnityEngine.Screen.width / 6 * 4 + 6, UnityEngine.Screen.height / 6 * 4 + 6), string.Empty);
 			// The scrollbar value runs from 0 to 7/6 of the screen width with a thumb of width/6,
 			// and getSkillMenuRect subtracts it from every x, so the six skill columns slide left
 			// across the group.
-			this.skillMenuBar = UnityEngine.GUI.HorizontalScrollbar(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.height / 6 * 5 - 30), (float)(UnityEngine.Screen.width / 5 * 3), (float)15), this.skillMenuBar, (float)(UnityEngine.Screen.width / 6), (float)0, (float)(UnityEngine.Screen.width / 6 * 7));
-			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 6), (float)(UnityEngine.Screen.height / 6), (float)(UnityEngine.Screen.width / 6 * 4), (float)(UnityEngine.Screen.height / 6 * 4)));
+			this.skillMenuBar = UnityEngine.GUI.HorizontalScrollbar(new UnityEngine.Rect(UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 6 * 5 - 30, UnityEngine.Screen.width / 5 * 3, 15), this.skillMenuBar, UnityEngine.Screen.width / 6, 0, UnityEngine.Screen.width / 6 * 7);
+			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width / 6, UnityEngine.Screen.height / 6, UnityEngine.Screen.width / 6 * 4, UnityEngine.Screen.height / 6 * 4));
 			{
 				int width = UnityEngine.Screen.width / 6 * 4;
 				int height = UnityEngine.Screen.height / 6 * 4;
 				this.font.fontSize = UnityEngine.Screen.width / 40;
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)0, (float)0, (float)width, (float)(height / 6)), "スキルメニュー\u3000宝石を消費し、スキルを習得", this.font);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(0, 0, width, height / 6), "スキルメニュー\u3000宝石を消費し、スキルを習得", this.font);
 				if (UnityEngine.GUI.Button(this.getSkillMenuRect(width / 10 * 1, height / 20 * 3, width / 20 * 7, height / 5), new UnityEngine.GUIContent(string.Empty, "skill1"))) {
 					this.speedSkill(1);
 				}
@@ -474,20 +473,19 @@ public class GUIScript : MonoBehaviour
 			UnityEngine.GUI.Box(this.MouseTipsRect(170, 25), "×2出現率が上がります。");
 		}
 		if (this.IsCloseMenu) {
-			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 8), (float)(UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 4), (float)(UnityEngine.Screen.height / 4)));
+			UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 8, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 4));
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)(UnityEngine.Screen.width / 4), (float)(UnityEngine.Screen.height / 4)), string.Empty);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 8 - UnityEngine.Screen.width / 20), (float)(UnityEngine.Screen.height / 8 - UnityEngine.Screen.height / 20), (float)(UnityEngine.Screen.width / 10), (float)(UnityEngine.Screen.height / 10)), "終了する")) {
+				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 4), string.Empty);
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 8 - UnityEngine.Screen.width / 20, UnityEngine.Screen.height / 8 - UnityEngine.Screen.height / 20, UnityEngine.Screen.width / 10, UnityEngine.Screen.height / 10), "終了する")) {
 					UnityEngine.Application.Quit();
 					UnityEngine.Debug.Log("ゲーム終了");
 				}
 			}
 			UnityEngine.GUI.EndGroup();
 		}
-		// The local flag is always true, so this branch runs only while the public flag is true:
-		// alpha falls by fadeSpeed*0.01 per OnGUI call (default 0.0001), fading the black overlay
-		// out.
-		if (this.flag == flag) {
+		// While the public flag is true, alpha falls by fadeSpeed*0.01 per OnGUI call (default
+		// 0.0001), fading the black overlay out.
+		if (this.flag) {
 			this.alpha -= this.fadeSpeed * 0.01F;
 			this.alpha = UnityEngine.Mathf.Clamp01(this.alpha);
 			color = UnityEngine.GUI.color;
@@ -507,7 +505,7 @@ public class GUIScript : MonoBehaviour
 		// This full-screen draw is last so the fade covers every other element. GUI.color still
 		// holds the alpha set just above; if neither branch ran, the alpha left by the last color
 		// write is used.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.fadeIOTexture);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.fadeIOTexture);
 	}
 
 	/// <summary>
@@ -525,18 +523,18 @@ public class GUIScript : MonoBehaviour
 		// Starts moving up 5 px per frame; gemGettingAnim adds 0.15 each frame, so the gem rises,
 		// slows and falls.
 		this.gemGettingMove[this.gemGettingNow] = -5;
-		int a = UnityEngine.Random.Range(0, 100);
+		int roll = UnityEngine.Random.Range(0, 100);
 		// Chance of a double is 15% per gemD level: Random.Range(0,100) gives 0 to 99, so level 3
 		// gives 45 of 100.
-		if (a < ((Skill)this.player.GetComponent(typeof(Skill))).getSkillGemDLv() * 15) {
+		if (roll < ((Skill)this.player.GetComponent(typeof(Skill))).getSkillGemDLv() * 15) {
 			this.gemGettingDouble[this.gemGettingNow] = true;
 		}
 		else {
 			this.gemGettingDouble[this.gemGettingNow] = false;
 		}
-		int iv = 1;
+		int count = 1;
 		if (this.gemGettingDouble[this.gemGettingNow]) {
-			iv = 2;
+			count = 2;
 		}
 		if (this.gemGettingNow == this.gemGettingNum - 1) {
 			this.gemGettingNow = 0;
@@ -544,7 +542,7 @@ public class GUIScript : MonoBehaviour
 		else {
 			this.gemGettingNow++;
 		}
-		return iv;
+		return count;
 	}
 
 	/// <summary>
@@ -554,7 +552,7 @@ public class GUIScript : MonoBehaviour
 	public virtual void gemGettingAnim(int i)
 	{
 		if (this.gemGettingTime[i] > 0) {
-			this.gemGettingTime[i] = ((int)(this.gemGettingTime[i] + 1));
+			this.gemGettingTime[i] = this.gemGettingTime[i] + 1;
 			this.gemGettingY[i] = this.gemGettingY[i] + this.gemGettingMove[i];
 			this.gemGettingMove[i] = this.gemGettingMove[i] + 0.15F;
 			if (this.gemGettingTime[i] > 50) {
@@ -566,14 +564,14 @@ public class GUIScript : MonoBehaviour
 	public virtual UnityEngine.Rect MouseTipsRect(int width, int height)
 	{
 		// Places the tip 8 px right of the cursor and flips mouse y into GUI coordinates.
-		return new UnityEngine.Rect((float)(UnityEngine.Input.mousePosition.x + 8), (float)(UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y), (float)width, (float)height);
+		return new UnityEngine.Rect(UnityEngine.Input.mousePosition.x + 8, UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y, width, height);
 	}
 
 	public virtual UnityEngine.Rect getSkillMenuRect(int x, int y, int width, int height)
 	{
 		// Every skill menu element goes through here so the whole grid shifts with the scrollbar.
 		// Example: with skillMenuBar at 200, a column at x=540 draws at 340.
-		return new UnityEngine.Rect((float)((float)x - this.skillMenuBar), (float)y, (float)width, (float)height);
+		return new UnityEngine.Rect(x - this.skillMenuBar, y, width, height);
 	}
 
 	/// <summary>
