@@ -84,39 +84,36 @@ public class Score : MonoBehaviour
                 num4++;
             }
         }
-        int num5 = this.totalScore;
-        int num7;
-        int num8;
+        int carry = this.totalScore;
         // Each pass keeps the larger of slot and carry in the slot and carries the smaller down,
         // so a descending list takes the new score at its place and drops the lowest. Example:
         // [50,30,10,...] with 40 gives [50,40,30,10,...].
-        for (int num6 = 0; num6 < 7; num6++)
+        for (int i = 0; i < 7; i++)
         {
-            int num9 = (num8 = array[num6]) < (num7 = num5) ? num8 : num7;
-            array[num6] = (num7 = array[num6]) > (num8 = num5) ? num7 : num8;
-            num5 = num9;
+            int smaller = array[i] < carry ? array[i] : carry;
+            array[i] = array[i] > carry ? array[i] : carry;
+            carry = smaller;
         }
-        num5 = this.phase;
+        carry = this.phase;
         // Stages are ranked in their own list, apart from scores, so slot i of the two lists need
         // not come from the same run.
-        for (int num10 = 0; num10 < 7; num10++)
+        for (int i = 0; i < 7; i++)
         {
-            int num11;
-            int num12 = (num11 = array2[num10]) < (num7 = num5) ? num11 : num7;
-            array2[num10] = (num7 = array2[num10]) > (num8 = num5) ? num7 : num8;
-            num5 = num12;
+            int smaller = array2[i] < carry ? array2[i] : carry;
+            array2[i] = array2[i] > carry ? array2[i] : carry;
+            carry = smaller;
         }
         // Rewind so the merged lists overwrite the file from the start; the length stays 56 bytes.
         fileStream.Seek(0L, SeekOrigin.Begin);
-        for (int num13 = 0; num13 < 7; num13++)
+        for (int i = 0; i < 7; i++)
         {
-            binaryWriter.Write(array[num13]);
-            Debug.Log("セーブ" + num13 + ": " + array[num13]);
+            binaryWriter.Write(array[i]);
+            Debug.Log("セーブ" + i + ": " + array[i]);
         }
-        for (int num14 = 0; num14 < 7; num14++)
+        for (int i = 0; i < 7; i++)
         {
-            binaryWriter.Write(array2[num14]);
-            Debug.Log("セーブ" + num14 + ": " + array2[num14]);
+            binaryWriter.Write(array2[i]);
+            Debug.Log("セーブ" + i + ": " + array2[i]);
         }
         fileStream.Close();
     }
